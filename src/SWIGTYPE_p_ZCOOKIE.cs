@@ -1,0 +1,16 @@
+namespace Zenvato.Mtc {
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_ZCOOKIE {
+  private HandleRef swigCPtr;
+
+  public SWIGTYPE_p_ZCOOKIE(global::System.IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_ZCOOKIE obj) {
+    return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}
