@@ -12,6 +12,9 @@ public class EngineTests {
   [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
   delegate int Print(string line);
 
+  [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+  delegate int PrintX(string level, string time, string thread, string line);
+
   static string Query(string version) {
     var info = new Dictionary<string, string> { [MtcVc.MtcParmVcQueryName] = "tests", [MtcVc.MtcParmVcQueryOs] = "linux",
       [MtcVc.MtcParmVcQueryLanguage] = "en" };
@@ -25,16 +28,21 @@ public class EngineTests {
     var lines = new List<string>();
     var events = new List<IntPtr>();
     Print print = line => { lines.Add(line); return 0; };
+    PrintX printX = (level, time, thread, line) => { lines.Add($"{level} {time.Length} {line}"); return 0; };
     DgMtcProcEvnt onEvent = id => { events.Add(id); return 0; };
     MtcCliCb.Mtc_CliCbSetPrint(new SWIGTYPE_p_f_p_char__int(Marshal.GetFunctionPointerForDelegate(print), false));
+    MtcCliCb.Mtc_CliCbSetPrintX(new SWIGTYPE_p_f_p_char_p_char_p_char_p_char__int(Marshal.GetFunctionPointerForDelegate(printX), false));
     Assert.Equal(0, MtcCliCb.Mtc_CliCbSetEvent(onEvent));
 
     Assert.Equal(0, MtcVc.Mtc_VcQuery(41, Query("1.0")));
     MtcCliCb.Mtc_CliCbSetPrint(null);
+    MtcCliCb.Mtc_CliCbSetPrintX(null);
     MtcCliCb.Mtc_CliCbSetEvent(null);
 
     Assert.Equal(new[] { MtcVc.MtcVcQueryOkNotification }, notes.Names(41));
-    Assert.StartsWith("Mtc_VcQuery(41, ", Assert.Single(lines));
+    Assert.Equal(2, lines.Count);
+    Assert.StartsWith("Mtc_VcQuery(41, ", lines[0]);
+    Assert.Equal("INFO 8 " + lines[0], lines[1]);
     Assert.NotEqual(IntPtr.Zero, Assert.Single(events));
   }
 
