@@ -205,7 +205,7 @@ static char *dup_string(json_t *s)
 /* ---- version ---- */
 int Mtc_VcQuery(unsigned c, const char *info)
 {
-  json_t *query = info ? json_loads(info, 0, NULL) : NULL;
+  json_t *query = json_loads(info, 0, NULL);
   const char *version = json_string_value(json_object_get(query, "MtcParmVcQueryVersion"));
   say("Mtc_VcQuery(%u, %s)", c, info);
   SENT(info);
@@ -284,7 +284,7 @@ static int doc_count;
 
 static json_t *doc(const char *id)
 {
-  return id ? json_object_get(docs, id) : NULL;
+  return json_object_get(docs, id);
 }
 
 static int doc_fail(const char *name, unsigned c, const char *key, const char *value)
@@ -335,9 +335,10 @@ int Mtc_DsrUploadImages(unsigned c, const char *id, const char *dir, int page_co
   pages = json_array();
   n = dir ? scandir(dir, &files, is_file, alphasort) : 0;
   for (int i = 0; i < n; i++) {
-    snprintf(page, sizeof page, "%s/%s", dir, files[i]->d_name);
-    if (i < page_count)
+    if (i < page_count) {
+      snprintf(page, sizeof page, "%s/%s", dir, files[i]->d_name);
       json_array_append_new(pages, json_pack("{s:i,s:s}", "MtcDsrPageIdKey", i + 1, "MtcDsrPageKey", page));
+    }
     free(files[i]);
   }
   free(files);
@@ -408,7 +409,7 @@ static json_t *doc_field(const char *function, const char *id, const char *key)
 
 char *Mtc_DsrGetDocId(const char *path)
 {
-  const char *id = path ? json_string_value(json_object_get(doc_paths, path)) : NULL;
+  const char *id = json_string_value(json_object_get(doc_paths, path));
   say("Mtc_DsrGetDocId(%s)", path);
   return doc(id) ? strdup(id) : NULL;
 }
@@ -471,7 +472,7 @@ static int group_fail(const char *name, unsigned c, const char *id, int code, co
 /* The group a request names, or NULL after its DidFail is posted. */
 static json_t *group(const char *fail_name, unsigned c, const char *id)
 {
-  json_t *g = id ? json_object_get(groups, id) : NULL;
+  json_t *g = json_object_get(groups, id);
   if (!g) group_fail(fail_name, c, id, GROUP_NOT_FOUND, "no such group");
   return g;
 }
@@ -510,7 +511,7 @@ static void set_members(json_t *g, json_t *relations)
 int Mtc_GroupCreate(unsigned c, unsigned type, const char *name, const char *info, const char *to_add)
 {
   char id[24];
-  json_t *g, *relations = to_add ? json_loads(to_add, 0, NULL) : NULL;
+  json_t *g, *relations = json_loads(to_add, 0, NULL);
   say("Mtc_GroupCreate(%u, %u, %s, %s, %s)", c, type, name, info, to_add);
   SENT(name, info, to_add);
   snprintf(id, sizeof id, "%lld", ++group_count);
@@ -626,7 +627,7 @@ int Mtc_GroupSetRelations(unsigned c, const char *id, const char *info)
   say("Mtc_GroupSetRelations(%u, %s, %s)", c, id, info);
   SENT(id, info);
   if (!(g = group("MtcGroupSetRelationsDidFailNotification", c, id))) return 0;
-  lists = info ? json_loads(info, 0, NULL) : NULL;
+  lists = json_loads(info, 0, NULL);
   set_members(g, json_object_get(lists, "MtcGroupListToAddKey"));
   set_members(g, json_object_get(lists, "MtcGroupListToUpdateKey"));
   json_array_foreach(json_object_get(lists, "MtcGroupListToRemoveKey"), i, uri)
