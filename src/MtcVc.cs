@@ -1,6 +1,4 @@
 namespace Zenvato.Mtc {
-using System.ServiceModel;
-
 
 /// <summary>
 /// Thin wrapper over the native version-check calls; every member forwards to MtcVcPINVOKE, so
