@@ -70,7 +70,7 @@ public class DocumentTests : IDisposable {
     foreach (var (name, cookie) in new[] { (MtcDsr.MtcDsrModifyDidFailNotification, 63u),
         (MtcDsr.MtcDsrLoadDidFailNotification, 64u), (MtcDsr.MtcDsrRemoveDidFailNotification, 65u) })
       Assert.Equal((int)EN_MTC_DSR_REASON_TYPE.EN_MTC_DSR_REASON_INVALID_ID, notes.Info(name, cookie).GetProperty(MtcDsr.MtcDsrReasonKey).GetInt32());
-    Assert.Equal(0, MtcDsr.Mtc_DsrGetDocState("nodoc"));
+    Assert.Equal((int)EN_MTC_DSR_STATE_TYPE.EN_MTC_DSR_STATE_INVALID, MtcDsr.Mtc_DsrGetDocState("nodoc"));
   }
 }
 
